@@ -30,7 +30,7 @@ namespace LANNERIX.Client.Common
 			_Files = new Dictionary<string, byte[]>();
 
 			// Parse out the archive files
-			foreach (global::Ionic.Zip.ZipEntry ze in ZipFileClass.Read(rgbContent).Entries)
+			foreach (global::Ionic.Zip.ZipEntry ze in ZipFileClass.Read(new MemoryStream(rgbContent)).Entries)
 			{
 				// Casting the size to int limits entries to under 2 GB. The size is only a
 				// capacity hint.
