@@ -1214,7 +1214,7 @@ namespace LANNERIX.Client.PIC.Printer
                 {
                     API.MONITOR_INFO_2 monitor_info_2 =
                                          (API.MONITOR_INFO_2)Marshal.PtrToStructure(
-                                            new IntPtr(pMonitorBuffer.ToInt32() + cbEntry * offset),
+                                            new IntPtr(pMonitorBuffer.ToInt64() + cbEntry * offset),
                                             typeof(API.MONITOR_INFO_2));
 
                     // This match is ordinal and case-sensitive, unlike the case-insensitive
@@ -1320,7 +1320,7 @@ namespace LANNERIX.Client.PIC.Printer
                 {
                     API.DRIVER_INFO_3 driver_info_3 =
                                          (API.DRIVER_INFO_3)Marshal.PtrToStructure(
-                                            new IntPtr(pDriversBuffer.ToInt32() + cbDriversEntry * offset),
+                                            new IntPtr(pDriversBuffer.ToInt64() + cbDriversEntry * offset),
                                             typeof(API.DRIVER_INFO_3));
 
                     if (driver_info_3.pName == name)
