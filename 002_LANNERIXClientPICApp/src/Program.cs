@@ -116,11 +116,11 @@ namespace LANNERIX.Client.PIC.App
 
 
                 // If a document was not created, then just show the empty PIC form.
-                if (doc.DocumentStatus == DocumentStatus.NoDocument)
+                if (doc.DocumentStatus == DocumentStatus.Missing)
                 {
                     ShowInitialForm(null);
                 }
-                else if (doc.PrinterName.Equals(Config.GetPrinterName(PrinterSource.Forward), StringComparison.OrdinalIgnoreCase) == true)
+                else if (doc.PrinterName.Equals(Config.GetPrinterName(PrinterSource.RedirectedPrinter), StringComparison.OrdinalIgnoreCase) == true)
                 {
                     frmForwardToPrinter frm = new frmForwardToPrinter(doc, true);
                     frm.StartPosition = FormStartPosition.CenterScreen;
@@ -159,9 +159,9 @@ namespace LANNERIX.Client.PIC.App
             Document doc = Document.ProcessConsoleInput(e.CommandLine);
 
             // If a document was not created, then just show the empty PIC form.
-            if (doc.DocumentStatus != DocumentStatus.NoDocument)
+            if (doc.DocumentStatus != DocumentStatus.Missing)
             {
-                if (doc.PrinterName.Equals(Config.GetPrinterName(PrinterSource.Forward), StringComparison.OrdinalIgnoreCase) == true)
+                if (doc.PrinterName.Equals(Config.GetPrinterName(PrinterSource.RedirectedPrinter), StringComparison.OrdinalIgnoreCase) == true)
                 {
                     frmForwardToPrinter frm = new frmForwardToPrinter(doc, true);
                     frm.StartPosition = FormStartPosition.CenterScreen;
@@ -227,7 +227,7 @@ namespace LANNERIX.Client.PIC.App
 
                 // The main form is created once and reused. The simple form is closed once a
                 // server login exists, so only one of the two is shown.
-                _MainForm.ShowDocuments(showLogin: true);
+                _MainForm.ShowDocuments(fBringToFront: true);
 
                 if (_SimpleForm != null)
                 {
@@ -269,7 +269,7 @@ namespace LANNERIX.Client.PIC.App
                     frmLogin frm = new frmLogin();
                     frm.Show();
                 }
-                else if (Settings.Default.AutoLogin == true)
+                else if (Properties.Settings.Default.AutoLogin == true)
                 {
                     // Attempt to login with the saved information.
                     ServerLoginInfo loginInfo = ServerLoginInfo.GetInfo(info);

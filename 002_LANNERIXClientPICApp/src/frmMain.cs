@@ -17,6 +17,7 @@ using LANNERIX.Client.Common;
 using LANNERIX.Client.PIC.Business;
 using LANNERIX.Client.PIC.Data;
 using LANNERIX.Client.PIC.App.Properties;
+using WS_PIC = LANNERIX.Client.PIC.Data.WS_PIC;
 
 #endregion
 
@@ -112,7 +113,7 @@ namespace LANNERIX.Client.PIC.App
 
             public bool CanViewPDF
             {
-                get { return _Document.PDF.PDFStatus == Business.PDFStatus.PDFCreated; }
+                get { return _Document.PDF.PDFStatus == Business.PDFStatus.Completed; }
             }
 
             // ***** Constructors
@@ -138,11 +139,11 @@ namespace LANNERIX.Client.PIC.App
 
                 // The referral status is checked before the PDF status. A document with a patient
                 // created shows HasPatient even when its PDF also exists.
-                if (_Document.PDF.Referral.ReferralStatus == Business.ReferralStatus.PatientCreated)
+                if (_Document.PDF.Referral.ReferralStatus == Business.ReferralStatus.CompletedWithInfo)
                     _Status = DocumentInfo.DocumentStatus.HasPatient;
-                else if (_Document.PDF.PDFStatus == Business.PDFStatus.PDFCreated)
+                else if (_Document.PDF.PDFStatus == Business.PDFStatus.Completed)
                     _Status = DocumentInfo.DocumentStatus.HasFile;
-                else if (_Document.PDF.PDFStatus == Business.PDFStatus.NotPDF)
+                else if (_Document.PDF.PDFStatus == Business.PDFStatus.Missing)
                     _Status = DocumentInfo.DocumentStatus.NoFile;
                 else
                     _Status = DocumentInfo.DocumentStatus.Processing;
@@ -563,7 +564,7 @@ frm.submit();
 
                 Referral referral               = pdf.Referral;
                 referral.CompletedEvent.WaitOne();
-                if (referral.ReferralStatus == Business.ReferralStatus.PatientCreated)
+                if (referral.ReferralStatus == Business.ReferralStatus.CompletedWithInfo)
                 {
                     // Whichever qualifying document comes first in grid order supplies the
                     // extraction code and the CanSubmitReferral flag. Later patient documents are
@@ -576,7 +577,7 @@ frm.submit();
                     iPatientCount++;
                 }
                 else if (_AllowReferralService &&
-                         referral.ReferralStatus == Business.ReferralStatus.DeidentificationComplete &&
+                         referral.ReferralStatus == Business.ReferralStatus.CompletedWithoutInfo &&
                          string.IsNullOrEmpty(sFirstExtractionCode))
                 {
                     sFirstExtractionCode = referral.ExtractionCode;
@@ -692,7 +693,7 @@ frm.submit();
             if (lPDFS.Count == 1)
             {
                 Referral referral   = lPDFS[0].Referral;
-                if (referral.ReferralStatus == Business.ReferralStatus.PatientCreated)
+                if (referral.ReferralStatus == Business.ReferralStatus.CompletedWithInfo)
                     sExtractionCode     = referral.ExtractionCode;
             }
 
@@ -827,7 +828,7 @@ frm.submit();
             List<DocumentInfo> lInfo = GetSelectedDocuments();
             foreach (DocumentInfo info in lInfo)
             {
-                if (info.Document.PDF.Referral.ReferralStatus == Business.ReferralStatus.PatientCreated)
+                if (info.Document.PDF.Referral.ReferralStatus == Business.ReferralStatus.CompletedWithInfo)
                 {
                     fHasPatient = true;
                     fCanSubmitReferral = info.Document.PDF.Referral.CanSubmitReferral;

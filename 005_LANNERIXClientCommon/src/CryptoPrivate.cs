@@ -121,7 +121,7 @@ namespace LANNERIX.Client.Common
 			return Convert.ToBase64String(rgb);
 		}
 
-		public string GetSignature64(string[] sValues)
+		public string GetSignature64(params string[] sValues)
 		{
 			// The values are joined with commas, e.g. {"A","P","id","pw"} becomes "A,P,id,pw". A
 			// comma inside a value makes different inputs sign identically.

@@ -60,7 +60,15 @@ namespace LANNERIX.Client.Common
 		public static void RunApplication(P2Program program)
 		{
 			_Instance = program;
-			Settings.CheckForPreviousVersion(Properties.Settings.Default);
+			try
+			{
+				Settings.CheckForPreviousVersion(Properties.Settings.Default);
+			}
+			catch (Exception ex)
+			{
+				// Carrying settings over is not needed to run (Mono has no GetPreviousVersion).
+				ErrorLog.AddError(ErrorSeverity.Warning, string.Format("The previous version's settings were not carried over: {0}", ex.ToString()));
+			}
 			program.Run();
 		}
 
