@@ -9,6 +9,31 @@ namespace LANNERIX.Client.PIC.Tests
 {
 	public class CommonTests
 	{
+		/// <summary>
+		/// A program that does nothing when run, so that P2Program keeps it as its instance.
+		/// </summary>
+		private class IdleProgram : P2Program
+		{
+			protected override void Run() { }
+			protected override string GetAppName() { return "PIC"; }
+			protected override System.Drawing.Icon GetMainIcon() { return null; }
+			protected override string GetApplicationKey() { return "PIC"; }
+			protected override void ShowInitialForm() { }
+		}
+
+		[Fact]
+		public void ProgramVersionIsValidFromTheRequiredVersionOn()
+		{
+			P2Program.RunApplication(new IdleProgram());
+			Assert.Equal(new Version(1, 0, 0, 0), typeof(IdleProgram).Assembly.GetName().Version);
+
+			Func<string, bool> isValid = sRequired => P2Program.IsValidVersion(new LANNERIX.Client.PIC.Business.Security.ApplicationVersion(
+				new LANNERIX.Client.PIC.Data.WS_PIC.ApplicationVersion { RequiredVersion = sRequired, LatestVersion = "2.0.0.0" }));
+			Assert.True(isValid("0.9.5.0"));
+			Assert.True(isValid("1.0.0.0"));
+			Assert.False(isValid("1.0.0.1"));
+		}
+
 		[Fact]
 		public void CompressionRoundTripsAsRawDeflate()
 		{
