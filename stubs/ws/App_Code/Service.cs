@@ -1,5 +1,5 @@
 // Stand-in for the vendor's PIC web service, whose client is 001_LANNERIXClientPICData/src/WS_PIC/
-// Service.cs. Served by Debian's xsp4 on 127.0.0.1 (see the README); it uses the Data assembly's
+// Service.cs. Served on 127.0.0.1 by stubs/ws/service (see the README); it uses the Data assembly's
 // WS_PIC types, so both ends read the same XML. Only the operations that the client's code calls.
 //
 // Its practices, users and program versions are in Data.xml beside it. What it issues (challenge,
@@ -37,13 +37,21 @@ namespace LANNERIX.StandIn
 		private static Dictionary<string, DateTime> _LastLogins = new Dictionary<string, DateTime>();
 		private static Dictionary<string, byte[]> _Documents = new Dictionary<string, byte[]>();
 
+		private XmlDocument _Data = null;
+
+		/// <summary>
+		/// The data file, read once a request.
+		/// </summary>
 		private XmlDocument Data
 		{
 			get
 			{
-				XmlDocument xd = new XmlDocument();
-				xd.Load(Server.MapPath("~/Data.xml"));
-				return xd;
+				if (_Data == null)
+				{
+					_Data = new XmlDocument();
+					_Data.Load(Server.MapPath("~/Data.xml"));
+				}
+				return _Data;
 			}
 		}
 
