@@ -1,4 +1,7 @@
+using System;
 using System.Configuration;
+using System.Diagnostics;
+using System.IO;
 using System.Text;
 using iTextSharp.text.pdf;
 using LANNERIX.Client.Common;
@@ -10,10 +13,33 @@ using Xunit;
 namespace LANNERIX.Client.PIC.Tests
 {
 	/// <summary>
-	/// Runs against the stand-in PIC web service (stubs/ws), which .ci/run starts; its data file
-	/// knows the practice PRACTICE-2011 and the user jdoe.
+	/// Starts the stand-in PIC web service (stubs/ws/service) before the service tests and stops it
+	/// when they are done.
 	/// </summary>
-	public class ServiceTests
+	public class StandInService : IDisposable
+	{
+		public StandInService() { Run(string.Empty); }
+
+		public void Dispose() { Run("stop"); }
+
+		private static void Run(string sArgument)
+		{
+			using (Process p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(TestFiles.StubsFolder, "ws", "service") + "\" " + sArgument) { UseShellExecute = false }))
+			{
+				p.WaitForExit();
+				if (p.ExitCode != 0)
+				{
+					throw new Exception("stubs/ws/service " + sArgument + " failed");
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Runs against the stand-in PIC web service (stubs/ws); its data file knows the practice
+	/// PRACTICE-2011 and the user jdoe.
+	/// </summary>
+	public class ServiceTests : IClassFixture<StandInService>
 	{
 		private const string ksPracticeKey = "PRACTICE-2011";
 		private readonly ISecurityService _Service = new LANNERIX.Client.PIC.Business.Security.SecurityService();
