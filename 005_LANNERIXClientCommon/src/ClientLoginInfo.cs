@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
@@ -125,9 +126,15 @@ namespace LANNERIX.Client.Common
 
 					reader.ReadEndElement();
 					reader.ReadStartElement("lastLoginDate");
-					// The date is written with the current culture's ToString and parsed back the
-					// same way, so it round-trips only while the culture stays the same.
-					DateTime dtLastLogin = DateTime.Parse(reader.ReadString());
+					// The date is written with the invariant culture, so it round-trips whatever the
+					// user's regional settings are; one written earlier in the user's own culture is
+					// still read that way.
+					string sLastLogin = reader.ReadString();
+					DateTime dtLastLogin;
+					if (!DateTime.TryParse(sLastLogin, CultureInfo.InvariantCulture, DateTimeStyles.None, out dtLastLogin))
+					{
+						dtLastLogin = DateTime.Parse(sLastLogin);
+					}
 					reader.ReadEndElement();
 					// Dictionary.Add throws on a duplicate onlineID, so the stored XML must hold
 					// each ID once.
@@ -149,7 +156,7 @@ namespace LANNERIX.Client.Common
 				writer.WriteStartElement("item");
 				writer.WriteElementString("onlineID", sOnlineID);
 				writer.WriteElementString("userToken", cli.UserToken);
-				writer.WriteElementString("lastLoginDate", cli.LastLoginDate.ToString());
+				writer.WriteElementString("lastLoginDate", cli.LastLoginDate.ToString(CultureInfo.InvariantCulture));
 				writer.WriteEndElement();
 			}
 		}

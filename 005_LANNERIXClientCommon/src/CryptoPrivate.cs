@@ -110,9 +110,8 @@ namespace LANNERIX.Client.Common
 		public string GetSignedString(string data)
 		{
 			byte[] rgb = GetSignedBytes(data);
-			// Decoding signature bytes as ASCII loses every byte above 127, so this string cannot
-			// be turned back into the signature.
-			return _Encoding.GetString(rgb);
+			// Latin-1 maps each signature byte to one character, so no byte is lost.
+			return Encoding.GetEncoding("iso-8859-1").GetString(rgb);
 		}
 
 		public string GetSignedStringBase64(string data)

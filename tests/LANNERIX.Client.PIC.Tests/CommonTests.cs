@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -76,13 +77,20 @@ namespace LANNERIX.Client.PIC.Tests
 		[Fact]
 		public void ClientLoginInfoIsSavedAndReadBackThroughTheSettings()
 		{
+			// Saved in one regional format, read back in another.
+			CultureInfo ciBefore = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			ClientLoginInfo.SaveLoginInfo(new ClientLoginInfo("dated.user", "token-0", new DateTime(2026, 1, 31, 14, 5, 0)));
 			ClientLoginInfo.SaveLoginInfo("first.user", "token-1");
 			ClientLoginInfo.SaveLoginInfo("second.user", "token-2");
 			ClientLoginInfo.SaveLoginInfo("first.user", "token-3");
 
 			// Reload reads the saved user settings back, through the dictionary's XML.
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
 			LANNERIX.Client.Common.Properties.Settings.Default.Reload();
+			CultureInfo.CurrentCulture = ciBefore;
 
+			Assert.Equal(new DateTime(2026, 1, 31, 14, 5, 0), ClientLoginInfo.GetClientLoginInfoForOnlineID("dated.user").LastLoginDate);
 			Assert.Equal("token-3", ClientLoginInfo.GetClientLoginInfoForOnlineID("first.user").UserToken);
 			Assert.Equal("token-2", ClientLoginInfo.GetClientLoginInfoForOnlineID("second.user").UserToken);
 			Assert.Null(ClientLoginInfo.GetClientLoginInfoForOnlineID("nobody"));
