@@ -55,8 +55,9 @@ namespace LANNERIX.Client.PIC.App
             }
 
             // Named cross-process event keyed by this run's fresh GUID. The GUID also travels in
-            // the command line, so the instance that takes over sets it; Run then stops waiting
-            // rather than sitting out the full timeout.
+            // the command line, so the instance that takes over sets it once it has read the print
+            // job, or at once when there is none; Run then stops waiting rather than sitting out
+            // the full timeout.
             using (EventWaitHandle waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset, _LaunchingApplicationKey))
             {
                 SingleInstanceApplication app = new SingleInstanceApplication();
@@ -340,7 +341,8 @@ namespace LANNERIX.Client.PIC.App
             {
                 // Blocks the UI thread until the elevated installer exits. A declined elevation
                 // throws and is swallowed here; ErrorDialog has already reported start failures.
-                System.Diagnostics.Process.Start(psi).WaitForExit();
+                using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(psi))
+                    process.WaitForExit();
             }
             catch { }
         }

@@ -155,6 +155,7 @@ namespace LANNERIX.Client.PIC.App
 
         // ***** Data Members
         private List<DocumentInfo>          _DocumentInfoList = new List<DocumentInfo>();
+        private readonly object             _DocumentInfoLock = new object();
 
         /// <summary>
         /// This is read once at load from the server's program options and switches between in-app
@@ -196,7 +197,7 @@ namespace LANNERIX.Client.PIC.App
             {
                 int n         = gridPDF.FirstDisplayedScrollingRowIndex;
                 int n2        = n + gridPDF.DisplayedRowCount(true);
-                lock (_DocumentInfoList)
+                lock (_DocumentInfoLock)
                 {
                     for (int i = n; i < n2; i++)
                     {
@@ -250,6 +251,8 @@ namespace LANNERIX.Client.PIC.App
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            ImageAnimator.StopAnimate(frmMain.DocumentInfo.ImageProcessing, ImageAnimator_onFrameChanged);
+
             // The message loop ends only when no other form, such as a new login window, is still
             // open.
             if (Application.OpenForms.Count == 0)
@@ -370,7 +373,7 @@ namespace LANNERIX.Client.PIC.App
         /// </summary>
         private void BindGridToDocuments(List<DocumentInfo> lInfo)
         {
-            lock (_DocumentInfoList)
+            lock (_DocumentInfoLock)
             {
                 gridPDF.DataSource = null;
                 gridPDF.DataSource = _DocumentInfoList = lInfo;
@@ -563,7 +566,7 @@ frm.submit();
                 lPDFS.Add(pdf);
 
                 Referral referral               = pdf.Referral;
-                referral.CompletedEvent.WaitOne();
+                referral.CompletedEvent.WaitOne(TimeSpan.FromSeconds(Properties.Settings.Default.ReferralProgressTimeoutSec));
                 if (referral.ReferralStatus == Business.ReferralStatus.CompletedWithInfo)
                 {
                     // Whichever qualifying document comes first in grid order supplies the
@@ -649,7 +652,7 @@ frm.submit();
             bool fRebind = false;
             if (chkAutoRemove.Checked)
             {
-                lock (_DocumentInfoList)
+                lock (_DocumentInfoLock)
                     Document.RemoveDocument(lInfo.ConvertAll<string>(o => o.Document.DocumentKey));
                 fRebind = true;
             }
@@ -702,17 +705,19 @@ frm.submit();
             string sState       = ReferralFileContent.CreateNew(string.Empty, sFileName, data, sContentType, sExtractionCode).GetActionInfo();
 
             // Go to website
+            bool fOpenResult;
             if (_AllowReferralService)
             {
-                OpenHtmlPage(AutoLoginAction.AddFileToReferral, sState, false);
+                fOpenResult = OpenHtmlPage(AutoLoginAction.AddFileToReferral, sState, false);
             }
             else
             {
-                OpenHtmlPage(AutoLoginAction.AddFile, sState, true);
+                fOpenResult = OpenHtmlPage(AutoLoginAction.AddFile, sState, true);
             }
 
             // Automatically clean-up selected documents (if option is enabled)
-            CleanupProcessedDocuments(lInfo);
+            if (fOpenResult)
+                CleanupProcessedDocuments(lInfo);
         }
 
         private void gridPDF_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -928,7 +933,7 @@ frm.submit();
             if (DialogResult.No == MessageBox.Show(this, sMessage, AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 return;
 
-            lock (_DocumentInfoList)
+            lock (_DocumentInfoLock)
             {
                 Document.RemoveDocument(lInfo.ConvertAll<string>(o => o.Document.DocumentKey));
             }

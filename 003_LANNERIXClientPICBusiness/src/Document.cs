@@ -323,7 +323,8 @@ namespace LANNERIX.Client.PIC.Business
 
         /// <summary>
         /// Without a pipe name the document is never queued: it is returned already marked Missing
-        /// with its event set, so waiters do not block. On an exception null is returned.
+        /// with its event set, so waiters do not block, and the launching application's event is
+        /// set at once, as there is no print job to read first. On an exception null is returned.
         /// </summary>
         public static Document ProcessConsoleInput(IEnumerable<string> sCommandLineArgs)
         {
@@ -336,6 +337,13 @@ namespace LANNERIX.Client.PIC.Business
                 {
                     doc._DocumentStatus = DocumentStatus.Missing;
                     doc._CompletedEvent.Set();
+                    if (!string.IsNullOrEmpty(sLaunchingApplicationKey))
+                    {
+                        using (EventWaitHandle handle = new EventWaitHandle(false, EventResetMode.ManualReset, sLaunchingApplicationKey))
+                        {
+                            handle.Set();
+                        }
+                    }
                 }
                 else
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using iTextSharp.text.pdf;
 using LANNERIX.Client.PIC.Business;
 using LANNERIX.Client.PIC.Business.Setup;
@@ -81,9 +82,12 @@ namespace LANNERIX.Client.PIC.Tests
 		public void ConsoleInputWithoutAPipeIsMissingAndNotQueued()
 		{
 			int nBefore = Document.DocumentCount;
+			EventWaitHandle ewhLaunching = new EventWaitHandle(false, EventResetMode.ManualReset, "LAUNCH-NO-PIPE");
 
-			Document doc = Document.ProcessConsoleInput(new[] { "printer=Point of Care", "doc=Letter", "pipe=" });
+			Document doc = Document.ProcessConsoleInput(new[] { "printer=Point of Care", "doc=Letter", "pipe=", "launch=LAUNCH-NO-PIPE" });
 
+			// The launching copy is released at once, as there is no print job to read.
+			Assert.True(ewhLaunching.WaitOne(0));
 			Assert.Equal(DocumentStatus.Missing, doc.DocumentStatus);
 			Assert.True(doc.CompletedEvent.WaitOne(0));
 			Assert.Equal("Point of Care", doc.PrinterName);
