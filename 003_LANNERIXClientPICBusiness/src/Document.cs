@@ -380,12 +380,11 @@ namespace LANNERIX.Client.PIC.Business
             DateTime TopTime = DateTime.Now;
 
             StringBuilder sbLog = new StringBuilder();
+            LaunchingApplicationInfo LaunchingAppInfo = o as LaunchingApplicationInfo;
             try
             {
                 _DocumentStatus = DocumentStatus.Processing;
                 sbLog.AppendFormat("Document.ProcessConsoleInputThread\r\n\tTop: {0:h:mm:ss.fffff}\r\n", DateTime.Now);
-
-                LaunchingApplicationInfo LaunchingAppInfo = o as LaunchingApplicationInfo;
 
                 // The caller only starts this thread with a non-empty pipe name; the check keeps
                 // the thread from opening a bare pipe path.
@@ -408,6 +407,8 @@ namespace LANNERIX.Client.PIC.Business
                                 string sFolder = Application.CommonAppDataPath;
                                 string sFile = string.Format("{0}.ps", Guid.NewGuid().ToString("D"));
                                 string sPostscriptPath = Path.Combine(sFolder, sFile);
+                                // Recorded before writing, so Dispose also deletes a partial file.
+                                _PostscriptPathname = sPostscriptPath;
 
                                 // Save the contents of the named pipe into a temporary postscript file.
                                 const int iBufferSize = 64000;
@@ -427,22 +428,9 @@ namespace LANNERIX.Client.PIC.Business
                                     // The cast to int limits the stored length to jobs under 2 GB.
                                     _PostscriptContentLength = (int)writeStream.Length;
                                 }
-
-                                _PostscriptPathname = sPostscriptPath;
                             }
 
                             sbLog.AppendFormat("\tAfter receiving data from pipe (size = {1}): {0:h:mm:ss.fffff} ({2})", DateTime.Now, _PostscriptContentLength, DateTime.Now.Subtract(TopTime).TotalMilliseconds);
-                        }
-                    }
-
-                    // The launching application waits on this named event; it is signalled whether
-                    // or not the pipe could be read.
-                    if (!string.IsNullOrEmpty(LaunchingAppInfo.LaunchingApplicationKey))
-                    {
-                        // If a launching application key was given, then signal the event (so that the launching application can close).
-                        using (EventWaitHandle handle = new EventWaitHandle(false, EventResetMode.ManualReset, LaunchingAppInfo.LaunchingApplicationKey))
-                        {
-                            handle.Set();
                         }
                     }
                 }
@@ -470,6 +458,16 @@ namespace LANNERIX.Client.PIC.Business
             }
             finally
             {
+                // The launching application waits on this named event; it is signalled whether
+                // or not the pipe could be read.
+                if (!string.IsNullOrEmpty(LaunchingAppInfo.LaunchingApplicationKey))
+                {
+                    // If a launching application key was given, then signal the event (so that the launching application can close).
+                    using (EventWaitHandle handle = new EventWaitHandle(false, EventResetMode.ManualReset, LaunchingAppInfo.LaunchingApplicationKey))
+                    {
+                        handle.Set();
+                    }
+                }
                 _CompletedEvent.Set();
             }
         }

@@ -66,9 +66,8 @@ namespace LANNERIX.Client.PIC.Business
                 return sSSN;
             }
 
-            // The '#' placeholders drop leading zeros, e.g. "012345678" -> "-1-2345678"-style
-            // output.
-            return SSN.ToString("###-##-####");
+            // The '0' placeholders keep leading zeros, e.g. "012345678" -> "012-34-5678".
+            return SSN.ToString("000-00-0000");
         }
 
 
@@ -90,8 +89,8 @@ namespace LANNERIX.Client.PIC.Business
                 return sTIN;
             }
 
-            // Example: "123456789" -> "12-3456789". The '#' placeholders drop leading zeros.
-            return TIN.ToString("##-#######");
+            // Example: "123456789" -> "12-3456789". The '0' placeholders keep leading zeros.
+            return TIN.ToString("00-0000000");
         }
 
         public static string FormatPhone(string sPhone)

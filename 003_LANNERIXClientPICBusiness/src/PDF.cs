@@ -163,13 +163,13 @@ namespace LANNERIX.Client.PIC.Business
                         }
                         finally
                         {
-                            // Called before Close so the copy drops the reader's cached objects;
-                            // the next PDF then gets a new reader.
-                            copy.FreeReader(reader);
-
                             if (reader != null)
                             {
+                                // Called before Close so the copy drops the reader's cached
+                                // objects; the next PDF then gets a new reader.
+                                copy.FreeReader(reader);
                                 reader.Close();
+                                reader = null;
                             }
                         }
                     }

@@ -130,9 +130,8 @@ namespace LANNERIX.Client.PIC.Business
 
 				using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(psi))
 				{
-					// Success only means the process exited within the timeout; the exit code and
-					// the output file are not checked.
-					if (process.WaitForExit(Properties.Settings.Default.GhostscriptTimeoutMS))
+					// Success means the process exited within the timeout with an exit code of 0.
+					if (process.WaitForExit(Properties.Settings.Default.GhostscriptTimeoutMS) && process.ExitCode == 0)
 					{
 						return true;
 					}
@@ -174,7 +173,7 @@ namespace LANNERIX.Client.PIC.Business
 
 				using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(psi))
 				{
-					if (process.WaitForExit(Properties.Settings.Default.PdfToTextTimeoutMS))
+					if (process.WaitForExit(Properties.Settings.Default.PdfToTextTimeoutMS) && process.ExitCode == 0)
 					{
 						return true;
 					}

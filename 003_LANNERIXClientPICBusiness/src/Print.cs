@@ -74,9 +74,9 @@ namespace LANNERIX.Client.PIC.Business
 					// more data and the call would run into the timeout.
 					process.StandardInput.Close();
 
-					// A timeout leaves the process running and returns false; the exit code is not
-					// checked, so any exit within the time counts as success.
-					if (process.WaitForExit(Properties.Settings.Default.GhostscriptTimeoutMS))
+					// A timeout leaves the process running and returns false; only an exit code of
+					// 0 within the time counts as success.
+					if (process.WaitForExit(Properties.Settings.Default.GhostscriptTimeoutMS) && process.ExitCode == 0)
 					{
 						return true;
 					}

@@ -120,7 +120,10 @@ namespace LANNERIX.Client.PIC.Business
                 // thread runs at a time.
                 if (_TemporaryFiles.Count == 1)
                 {
+                    // A background thread, so a file still held open does not keep the
+                    // application from exiting.
                     Thread t = new Thread(ProcessFiles);
+                    t.IsBackground = true;
                     t.Start();
                 }
             }

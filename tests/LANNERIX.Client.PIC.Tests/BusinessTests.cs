@@ -25,6 +25,8 @@ namespace LANNERIX.Client.PIC.Tests
 			Assert.Equal("123-45-6789", Formatter.FormatSSN("123456789"));
 			Assert.Equal("12345", Formatter.FormatSSN("12345"));
 			Assert.Equal("12-3456789", Formatter.FormatTIN("123456789"));
+			Assert.Equal("012-34-5678", Formatter.FormatSSN("012345678"));
+			Assert.Equal("01-2345678", Formatter.FormatTIN("012345678"));
 		}
 
 		[Fact]
@@ -117,6 +119,11 @@ namespace LANNERIX.Client.PIC.Tests
 			{
 				File.Delete(s);
 			}
+
+			// A tool that exits with an error, here on a missing input file, is a failure.
+			Assert.False(PS.GeneratePdfFromPs(TestFiles.GhostscriptFolder, sPs, sPdf));
+			Assert.False(PS.ParseTextFromPdf(TestFiles.PdfToTextFolder, TestFiles.TempPath("pdf"), sText));
+			File.Delete(sPdf);
 		}
 
 		[Fact]

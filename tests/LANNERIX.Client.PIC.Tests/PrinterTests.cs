@@ -79,6 +79,9 @@ namespace LANNERIX.Client.PIC.Tests
 			Print.PrintDocument("Point of Care", "Letter", rgbJob);
 			Assert.Equal(rgbJob, File.ReadAllBytes(Path.Combine(_SpoolerFolder, "printers", "Point of Care", "job")));
 			Assert.Throws<Print.PrinterNotOpenedException>(() => Print.PrintDocument("No Such Printer", "Letter", rgbJob));
+
+			// Ghostscript rejects a document that is not PostScript and exits with an error.
+			Assert.False(Print.PrintDocument(TestFiles.GhostscriptFolder, "Point of Care", "Letter", Encoding.ASCII.GetBytes("not postscript")));
 		}
 	}
 }
