@@ -508,7 +508,6 @@ namespace LANNERIX.Client.PIC.Printer
                 driver_info_3.cVersion = (uint)API.PrintDriverVersion.WIN2000_DRIVER;
                 driver_info_3.pName = PrintDriverName;
                 driver_info_3.pEnvironment = Environment;
-                driver_info_3.pEnvironment = null;
                 driver_info_3.pDriverPath = sDriver;
                 driver_info_3.pDataFile = sDataDriver;
                 driver_info_3.pConfigFile = sConfigDriver;
