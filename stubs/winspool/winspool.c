@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows print spooler (winspool.drv), GDI's printer escapes (gdi32.dll) and the
- * kernel32 helpers that the printer setup (Win32.API in 004_LANNERIXClientPICPrinter) and printing
- * (Print.cs in 003_LANNERIXClientPICBusiness) call, for runs under Mono. Mono reaches it through the
+ * kernel32 helpers that the printer setup (Win32.API in LANNERIX.Client.PIC.Printer) and printing
+ * (Print.cs in LANNERIX.Client.PIC.Business) call, for runs under Mono. Mono reaches it through the
  * <dllmap> entries in LANNERIX.Client.PIC.Printer.dll.config and LANNERIX.Client.PIC.Business.dll.config.
  *
  * It keeps its state in the folder named by PIC_SPOOLER_DIR (default: $TMPDIR/pic-spooler, else

@@ -1,4 +1,4 @@
-// Stand-in for the vendor's PIC web service, whose client is 001_LANNERIXClientPICData/src/WS_PIC/
+// Stand-in for the vendor's PIC web service, whose client is LANNERIX.Client.PIC.Data/WS_PIC/
 // Service.cs. Served on 127.0.0.1 by stubs/ws/service (see the README); it uses the Data assembly's
 // WS_PIC types, so both ends read the same XML. Only the operations that the client's code calls.
 //
