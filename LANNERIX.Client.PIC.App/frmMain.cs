@@ -1120,8 +1120,8 @@ frm.submit();
                 // The buttons are 22x22 with 1 px gaps: View at left, MoveUp at left+23, MoveDown
                 // at left+46.
                 rectView        =new Rectangle(new Point(stdPositionRectangle.Left, stdPositionRectangle.Top), size);
-                rectMoveUp      =new Rectangle(new Point(rectView.Right + 1, rectView.Top), size);
-                rectMoveDown    =new Rectangle(new Point(rectMoveUp.Right + 1, rectMoveUp.Top), size);
+                rectMoveUp      =new Rectangle(new Point(rectView.Right + kdxpSpacing, rectView.Top), size);
+                rectMoveDown    =new Rectangle(new Point(rectMoveUp.Right + kdxpSpacing, rectMoveUp.Top), size);
             }
 
             /// <summary>

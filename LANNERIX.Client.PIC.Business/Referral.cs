@@ -137,9 +137,9 @@ namespace LANNERIX.Client.PIC.Business
                     _ExtractionCode = parsedTextData.ExtractionCode;
                     _CanSubmitReferral = parsedTextData.CanSubmitReferral;
 
-                    // A non-zero MethodStatus is an error even when the parse returned data;
+                    // A MethodStatus other than Ok is an error even when the parse returned data;
                     // otherwise CanCreateReferral picks between the two completed states.
-                    if (parsedTextData.MethodStatus != 0)
+                    if (parsedTextData.MethodStatus != Data.WS_PIC.MethodStatus.Ok)
                     {
                         _ReferralStatus = ReferralStatus.Error;
                     }

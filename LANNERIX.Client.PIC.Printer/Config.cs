@@ -363,7 +363,7 @@ namespace LANNERIX.Client.PIC.Printer
 
                 // AddMonitor loads the DLL by file name from the system folder, so the copy above
                 // must come first.
-                if (0 == API.AddMonitor(null, 2, ref monitor_info_2))
+                if (0 == API.AddMonitor(null, (uint)API.MONITORLEVEL.MONITOR_LEVEL_2, ref monitor_info_2))
                 {
                     SaveLastError();
                     return false;
@@ -520,7 +520,7 @@ namespace LANNERIX.Client.PIC.Printer
 
                 driver_info_3.pDefaultDataType = "RAW" + (char)0;
 
-                if (0 == API.AddPrinterDriver(null, 3, ref driver_info_3))
+                if (0 == API.AddPrinterDriver(null, (uint)API.DriversInfoLevel.DRIVER_INFO_3_ID, ref driver_info_3))
                 {
                     SaveLastError();
                     return false;
