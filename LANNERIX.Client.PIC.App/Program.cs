@@ -193,7 +193,7 @@ namespace LANNERIX.Client.PIC.App
 
         protected override string GetAppName()
         {
-            return string.Format("{0}", AppKey);
+            return AppKey;
         }
 
         protected override System.Drawing.Icon GetMainIcon()
@@ -311,19 +311,18 @@ namespace LANNERIX.Client.PIC.App
         {
             // The printer installer is this same executable started again with the install switch.
             string location = Assembly.GetEntryAssembly().Location;
-            string configPath = System.IO.Path.GetDirectoryName(location);
+            string folder = System.IO.Path.GetDirectoryName(location);
 
-            string fileName = location;
-            if (System.IO.File.Exists(fileName) == false)
+            if (System.IO.File.Exists(location) == false)
             {
-                frmParent.ShowWarningMessage(string.Format("The application ({0}) to configure the printer could not be found.", fileName));
+                frmParent.ShowWarningMessage(string.Format("The application ({0}) to configure the printer could not be found.", location));
                 return;
             }
 
             ProcessStartInfo psi = new ProcessStartInfo();
             psi.UseShellExecute = true;
-            psi.WorkingDirectory = configPath;
-            psi.FileName = fileName;
+            psi.WorkingDirectory = folder;
+            psi.FileName = location;
             psi.Arguments = Program.InstallPrinterCommandLine;
 
             // Ensure the client is running as an admin so that it can install a new printer.

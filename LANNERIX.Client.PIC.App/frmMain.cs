@@ -1038,12 +1038,9 @@ frm.submit();
             /// </summary>
             public bool             CanMoveDown { get { return (RowIndex < (DataGridView.Rows.Count-1)); } }
 
-            /// <summary>
-            /// base.Clone creates an instance of the runtime type, so the cast holds.
-            /// </summary>
             public override object Clone()
             {
-                return (DataGridViewActionButtonCell)base.Clone();
+                return base.Clone();
             }
 
             protected override Size GetPreferredSize(System.Drawing.Graphics graphics, DataGridViewCellStyle cellStyle, int rowIndex, Size constraintSize)

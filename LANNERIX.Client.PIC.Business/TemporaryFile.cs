@@ -42,13 +42,11 @@ namespace LANNERIX.Client.PIC.Business
                     return false;
                 }
 
-                int length = bFileContents.Length;
-
                 string sPathname = GetTempFilename(sExtension);
 
                 using (FileStream fs = new FileStream(sPathname, FileMode.Create, FileAccess.ReadWrite))
                 {
-                    fs.Write(bFileContents, 0, length);
+                    fs.Write(bFileContents, 0, bFileContents.Length);
                 }
 
                 // This command opens the document first because apparently some programs can't

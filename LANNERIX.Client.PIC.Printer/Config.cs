@@ -411,12 +411,10 @@ namespace LANNERIX.Client.PIC.Printer
 
                 try
                 {
-                    string sPort = PortName;
-
                     API.PORT_DATA_1 port_data_1;
 
                     port_data_1 = new API.PORT_DATA_1();
-                    port_data_1.sztPortName = sPort;
+                    port_data_1.sztPortName = PortName;
                     port_data_1.dwVersion = (uint)API.PROTOCOL.PROTOCOL_RAWTCP_TYPE;
                     port_data_1.dwProtocol = (uint)API.PROTOCOL.PROTOCOL_RAWTCP_TYPE;
 
@@ -877,10 +875,7 @@ namespace LANNERIX.Client.PIC.Printer
         {
             ClearLastError();
 
-            string environment = Environment;
-            string monitor = MonitorName;
-
-            if (0 == API.DeleteMonitor(null, environment, monitor))
+            if (0 == API.DeleteMonitor(null, Environment, MonitorName))
             {
                 SaveLastError();
                 return false;
@@ -1267,7 +1262,6 @@ namespace LANNERIX.Client.PIC.Printer
         /// </returns>
         unsafe private static bool DoesPrinterDriverExist()
         {
-            string environment = Environment;
             string name = PrintDriverName;
 
             uint ccReturned;
@@ -1279,7 +1273,7 @@ namespace LANNERIX.Client.PIC.Printer
             // fail with ERROR_INSUFFICIENT_BUFFER, then a real call into a buffer of the reported
             // size.
             if (0 != API.EnumPrinterDrivers(null,
-                environment,
+                Environment,
                 (uint)API.DriversInfoLevel.DRIVER_INFO_3_ID,
                 IntPtr.Zero,
                 0,

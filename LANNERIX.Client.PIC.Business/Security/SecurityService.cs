@@ -22,8 +22,7 @@ namespace LANNERIX.Client.PIC.Business.Security
 
         public ISecurityResponse GetSecurityTokenFromChallengeToken(string sApplicationKey, string sPracticeKey, string sOnlineID, string sChallengeToken, string sChallengeAnswer, string sSignature64)
         {
-            string version = GetVersion();
-            LANNERIX.Client.PIC.Data.WS_PIC.SecurityResponse response = new Service().GetSecurityTokenFromChallengeToken(sApplicationKey, sPracticeKey, sOnlineID, sChallengeToken, sChallengeAnswer, sSignature64, version);
+            LANNERIX.Client.PIC.Data.WS_PIC.SecurityResponse response = new Service().GetSecurityTokenFromChallengeToken(sApplicationKey, sPracticeKey, sOnlineID, sChallengeToken, sChallengeAnswer, sSignature64, GetVersion());
 
             // Only the token calls and GetChallengeToken return null on a bad status; exceptions
             // from the service are not caught here and reach the caller.
@@ -38,8 +37,7 @@ namespace LANNERIX.Client.PIC.Business.Security
 
         public ISecurityResponse GetSecurityTokenFromUserToken(string sApplicationKey, string sPracticeKey, string sOnlineID, string sUserToken, string sSignature64)
         {
-            string version = GetVersion();
-            LANNERIX.Client.PIC.Data.WS_PIC.SecurityResponse response = new Service().GetSecurityTokenFromUserToken(sApplicationKey, sPracticeKey, sOnlineID, sUserToken, sSignature64, version);
+            LANNERIX.Client.PIC.Data.WS_PIC.SecurityResponse response = new Service().GetSecurityTokenFromUserToken(sApplicationKey, sPracticeKey, sOnlineID, sUserToken, sSignature64, GetVersion());
 
             if (response.SecurityStatus != SecurityStatus.Ok)
             {

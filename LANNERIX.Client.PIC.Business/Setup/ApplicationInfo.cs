@@ -14,7 +14,7 @@ namespace LANNERIX.Client.PIC.Business.Setup
             // access to that folder.
             return Path.Combine(
                 Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
-                String.Format("PIC_Install_Context.txt"));
+                "PIC_Install_Context.txt");
         }
 
         // An exception here by the caller would prevent the user from finishing Setup.
