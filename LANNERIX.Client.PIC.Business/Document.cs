@@ -121,7 +121,7 @@ namespace LANNERIX.Client.PIC.Business
 
         #endregion
 
-        #region Private Methods
+        #region Document List
 
         /// <summary>
         /// Shared by all threads; every access is under lock on the list itself, and
@@ -129,9 +129,6 @@ namespace LANNERIX.Client.PIC.Business
         /// </summary>
         private static List<Document> _Documents = new List<Document>();
 
-        /// <summary>
-        /// Document.cs Static methods used to store and retrieve Doc. objects
-        /// </summary>
         public static int DocumentCount
         {
             get
@@ -208,7 +205,7 @@ namespace LANNERIX.Client.PIC.Business
         }
         #endregion
 
-        #region Internal Methods
+        #region Private Classes
 
         private class LaunchingApplicationInfo
         {
@@ -414,15 +411,15 @@ namespace LANNERIX.Client.PIC.Business
                                 const int iBufferSize = 64000;
                                 using (FileStream writeStream = new FileStream(sPostscriptPath, FileMode.Create, FileAccess.Write, FileShare.None, iBufferSize))
                                 {
-                                    byte[] kaReadBuffer = new byte[iBufferSize];
-                                    int iBytesRead = stream.Read(kaReadBuffer, 0, kaReadBuffer.Length);
+                                    byte[] rgbReadBuffer = new byte[iBufferSize];
+                                    int iBytesRead = stream.Read(rgbReadBuffer, 0, rgbReadBuffer.Length);
                                     // Read returns 0 only once the writer end of the pipe closes,
                                     // so this loop takes the whole job rather than a single
                                     // 64000-byte chunk.
                                     while (iBytesRead != 0)
                                     {
-                                        writeStream.Write(kaReadBuffer, 0, iBytesRead);
-                                        iBytesRead = stream.Read(kaReadBuffer, 0, kaReadBuffer.Length);
+                                        writeStream.Write(rgbReadBuffer, 0, iBytesRead);
+                                        iBytesRead = stream.Read(rgbReadBuffer, 0, rgbReadBuffer.Length);
                                     }
 
                                     // The cast to int limits the stored length to jobs under 2 GB.

@@ -153,11 +153,11 @@ namespace LANNERIX.Client.PIC.Business
                         {
                             reader = new PdfReader(pdf._PDFContent);
                             int NumberOfPages = reader.NumberOfPages;
-                            for (int Page = 1; Page <= NumberOfPages; Page++)
+                            for (int iPage = 1; iPage <= NumberOfPages; iPage++)
                             {
-                                document.SetPageSize(reader.GetPageSizeWithRotation(Page));
+                                document.SetPageSize(reader.GetPageSizeWithRotation(iPage));
                                 document.NewPage();
-                                PdfImportedPage page = copy.GetImportedPage(reader, Page);
+                                PdfImportedPage page = copy.GetImportedPage(reader, iPage);
                                 copy.AddPage(page);
                             }
                         }

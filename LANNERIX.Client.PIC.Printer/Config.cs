@@ -759,22 +759,22 @@ namespace LANNERIX.Client.PIC.Printer
                 // The key is opened writable and must already exist. It is created when the port
                 // is added, so run this only after AddPort; otherwise it fails without creating
                 // anything.
-                using (RegistryKey _RegistryKey = Registry.LocalMachine.OpenSubKey(portKey, true))
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(portKey, true))
                 {
-                    if (_RegistryKey == null)
+                    if (key == null)
                     {
                         SaveLastError(string.Format("The Port registry key ({0}) was not updated", portKey));
                         return false;
                     }
 
                     // Set the data.
-                    _RegistryKey.SetValue("Description", PortDescription);
+                    key.SetValue("Description", PortDescription);
 
                     // Integer values are stored as REG_DWORD, and strings as REG_SZ.
-                    _RegistryKey.SetValue("Command", sCommandPath);
-                    _RegistryKey.SetValue("ShowWindow", 0);
-                    _RegistryKey.SetValue("RunUser", 1);
-                    _RegistryKey.SetValue("Delay", 10);
+                    key.SetValue("Command", sCommandPath);
+                    key.SetValue("ShowWindow", 0);
+                    key.SetValue("RunUser", 1);
+                    key.SetValue("Delay", 10);
                 }
             }
             catch (Exception e)
@@ -1238,9 +1238,9 @@ namespace LANNERIX.Client.PIC.Printer
             {
                 // The port counts as present when its key can be opened under this monitor's Ports
                 // key. Any exception, such as denied access, reads as not installed.
-                using (RegistryKey _RegistryKey = Registry.LocalMachine.OpenSubKey(PortKey))
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(PortKey))
                 {
-                    if (_RegistryKey != null)
+                    if (key != null)
                     {
 
                         return true;
